@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class ChartManager : MonoBehaviour {
+	public static bool chartOpened;
+}

@@ -1,0 +1,5 @@
+public enum ColorType {
+	color1,
+	color2,
+	fullColor
+}

@@ -1,0 +1,7 @@
+public enum GameState {
+	MainMenu,
+	Playing,
+	Paused,
+	GameOver,
+	GameClear
+}

@@ -1,0 +1,5 @@
+public enum Language {
+	Korean = 0,
+	English,
+	Chinese
+}

@@ -1,0 +1,9 @@
+public enum PopType {
+	justOK,
+	quitCheck,
+	initialTutorial,
+	goToMain,
+	tutCheck,
+	showPaid,
+	ending
+}

@@ -1,0 +1,3 @@
+public class StrategyCard {
+	public bool used;
+}

@@ -1,0 +1,6 @@
+public enum msgType {
+	events,
+	news,
+	accounting,
+	staff
+}
