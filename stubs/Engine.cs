@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 
 namespace UnityEngine {
 
@@ -72,10 +71,11 @@ namespace UnityEngine {
 			if (m == null || c.gone || (object)b != null && !b.enabled) {
 				return;
 			}
+			// As in Unity, an exception ends this call only: it is logged and the frame goes on.
 			try {
 				m.Invoke(c, null);
 			} catch (TargetInvocationException e) {
-				ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+				Debug.Log(e.InnerException);
 			}
 		}
 	}
