@@ -48,8 +48,9 @@ static class Play {
 		return Engine.Texts.Any(t => t != null && t.Contains(text));
 	}
 
-	// Clicks the first control showing the text, then draws the result.
+	// Draws a pass, clicks the first control showing the text, then draws the result.
 	public static void Click(string text) {
+		Engine.Frame();
 		Assert.True(Shows(text), "no control shows " + text);
 		Engine.Click(text);
 		Frames(2);
