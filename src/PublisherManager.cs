@@ -488,7 +488,7 @@ public class PublisherManager : MonoBehaviour {
 					myPub.bookSaleUntilNow += b.dealedAmount;
 					myPub.bookSaleVolDay += b.dealedAmount;
 
-					long salesMoney = oriSalesMoney + myPub.incomeMultiply / 100 * oriSalesMoney;
+					long salesMoney = oriSalesMoney + oriSalesMoney * myPub.incomeMultiply / 100;
 					myPub.bookSaleMoneyDay += salesMoney;
 					b.storeStock += b.dealedAmount;
 				
@@ -505,7 +505,7 @@ public class PublisherManager : MonoBehaviour {
 
 					// The order is cleared only on full delivery; a partial one was already
 					// reduced in DailyOrderCheck.
-					if(b.dealedAmount == b.pubRecOrder)
+					if(!b.partDelivered && b.dealedAmount == b.pubRecOrder)
 					{
 						b.pubRecOrder = 0;
 					}

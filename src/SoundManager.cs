@@ -199,6 +199,7 @@ public class SoundManager : MonoBehaviour
 		float vol = audio.volume;
 		float startTime = Time.time;
 		float endTime = Time.time + seconds;
+		go = false;
 		
 		//if previous background fadeSound coroutine didn't finish increase bgVol, do not restart
 		while(!go)

@@ -1185,10 +1185,9 @@ public class SubWindow : MonoBehaviour {
 		
 			if (GUI.Button (new Rect (popWinRect2.width * 0.6f, popWinRect2.height * 0.75f, Screen.width * 0.17f, Screen.width * 0.1f), gmstr[7])) {
 				SoundManager.Instance ().Play (SoundManager.Instance ().simpleBtnEffect, false);
-				// Next only moves while more books remain. With 16 books, page 2 passes the check
-				// (2 <= 2) and moves to an empty page 3. With 8 or fewer books the page never
-				// moves.
-				if (pageNum <= bm.availableBooks.Count / 8f && bm.availableBooks.Count > 8)
+				// Next only moves while more books remain. With 16 books the page stops at 2, and
+				// with 8 or fewer books the page never moves.
+				if (pageNum < bm.availableBooks.Count / 8f && bm.availableBooks.Count > 8)
 					pageNum += 1;
 			}
 		}
@@ -1588,6 +1587,13 @@ public class SubWindow : MonoBehaviour {
 			coverCost = coverCosts[coverD];
 			bodyCost = bodyCosts[bodyD];
 			designCost = coverCost + bodyCost;
+			// A free design staff slot takes the discount off, floored at zero.
+			if (pub.totalDesignCur > 0) {
+				designCost -= GameManager.Instance().designStaffDiscount;
+				if(designCost < 0) {
+					designCost = 0;
+				}	
+			}
 		}
 	
 		// && binds tighter than ||, so this shows the printing step for reprint step 3 or contract
@@ -1687,15 +1693,6 @@ public class SubWindow : MonoBehaviour {
 			}
 			selectedPDay = printDay [printNum];
 			howmanyPrint = printStrInt [printNum];
-		}
-
-		// The design staff discount is subtracted every frame while a design staff slot is free
-		// and is floored at zero. It can only lower designCost, never raise it.
-		if (pub.totalDesignCur > 0) {
-			designCost -= GameManager.Instance().designStaffDiscount;
-			if(designCost < 0) {
-				designCost = 0;
-			}	
 		}
 
 		if (bookType == 0) {
@@ -2212,17 +2209,16 @@ public class SubWindow : MonoBehaviour {
 					b.autoDealOrder = GUILayout.Toggle(b.autoDealOrder, gmstr[42], GUILayout.Width(Screen.width*0.12f), GUILayout.Height(Screen.height*btnHeight));
 					
 					// cbool1 records whether this book holds an admin slot. A slot is taken when
-					// auto turns on and returned when it turns off. Both changes happen only while
-					// totalAdminCur is above zero.
+					// auto turns on while totalAdminCur is above zero, and returned when it turns off.
 					if(PublisherManager.Instance().myPub.totalAdminCur > 0) {
 						if(b.autoDealOrder && !b.cbool1) {
 							b.cbool1 = true;
 							PublisherManager.Instance().myPub.totalAdminCur -= 1;
 						}
-						if(!b.autoDealOrder && b.cbool1) {
-							b.cbool1 = false;
-							PublisherManager.Instance().myPub.totalAdminCur += 1;
-						}
+					}
+					if(!b.autoDealOrder && b.cbool1) {
+						b.cbool1 = false;
+						PublisherManager.Instance().myPub.totalAdminCur += 1;
 					}
 				GUI.enabled = true;
 				GUILayout.Space (space2);
