@@ -113,10 +113,6 @@ namespace UnityEngine {
 			activeSelf = value;
 		}
 
-		public static GameObject[] FindGameObjectsWithTag(string tag) {
-			return Engine.objects.Where(o => !o.gone && o.tag == tag).ToArray();
-		}
-
 		internal void Kill() {
 			destroyed = true;
 			foreach (Transform child in transform.children.ToArray()) {

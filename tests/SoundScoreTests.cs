@@ -65,7 +65,7 @@ public class SoundScoreTests {
 	}
 
 	static GameObject[] Playing(AudioClip clip) {
-		return GameObject.FindGameObjectsWithTag("soundfx").Where(g => g.audio.clip == clip).ToArray();
+		return Engine.objects.Where(g => g != null && g.tag == "soundfx" && g.audio.clip == clip).ToArray();
 	}
 
 	[Fact]
