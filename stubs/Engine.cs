@@ -10,7 +10,7 @@ using System.Reflection;
 namespace UnityEngine {
 
 	public static class Engine {
-		public const float step = 0.125f;
+		internal const float step = 0.125f;
 		internal static List<GameObject> objects = new List<GameObject>();
 		internal static List<Coroutine> routines = new List<Coroutine>();
 		internal static int frameCount;
