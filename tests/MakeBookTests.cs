@@ -7,7 +7,6 @@ public class MakeBookTests {
 	// Opens the make window as the menu would and walks a contract to its confirm step.
 	static void ContractToConfirm(string name) {
 		Win.openMakeWin = true;
-		Engine.Frame();
 		Click("Purchase new book");
 		Click(name);
 		while (!Shows("Total cost :")) {
@@ -17,7 +16,6 @@ public class MakeBookTests {
 
 	static void ReprintToConfirm(string name, string copies) {
 		Win.openMakeWin = true;
-		Engine.Frame();
 		Click("Reprinting of own book");
 		Click(name);
 		Click("Next Step");
@@ -30,7 +28,6 @@ public class MakeBookTests {
 		Load();
 		Book b = Catalog("바다의 노래");
 		Win.openMakeWin = true;
-		Engine.Frame();
 		Click("Purchase new book");
 		Click(b.Name);
 		Assert.True(Shows("Do you want to contract this book"));
@@ -119,7 +116,6 @@ public class MakeBookTests {
 		Load();
 		GameManager.Instance().ezguiBookMake = true;
 		Win.openMakeWin = true;
-		Engine.Frame();
 		Click("Purchase new book");
 		Assert.False(Win.openMakeWin);
 		string[] names = Win.booklist.gameObject.GetComponentsInChildren<SpriteText>()
@@ -165,7 +161,6 @@ public class MakeBookTests {
 
 		Pub.Fame = 0;
 		Win.openMakeWin = true;
-		Engine.Frame();
 		Click("Purchase new book");
 		Click("작은 부엌의 요리");
 		Click("Next Step");

@@ -123,9 +123,9 @@ public class WindowTests {
 		GameManager.Instance().adsBonusBoostProb = 0;
 		Win.openAdsWin = true;
 		Frames(2);
-		Assert.Equal(8, BookCells().Count(c => c != ""));
+		Assert.Equal(8, BookCells().Length);
 		Click("Next Book");
-		Assert.Equal(2, BookCells().Count(c => c != ""));
+		Assert.Equal(2, BookCells().Length);
 		Click("Previous Book");
 		Assert.StartsWith("작은 부엌의 요리", BookCells()[0]);
 		Click("Next Book");
@@ -144,7 +144,6 @@ public class WindowTests {
 		Assert.Equal(1, Pub.totalAdsCur);
 
 		Win.openAdsWin = true;
-		Frames(2);
 		Click("Next Book");
 		Click(poems.Name);
 		Click("Next Step");
@@ -177,7 +176,6 @@ public class WindowTests {
 
 	static void AdvertiseFirstBook() {
 		Win.openAdsWin = true;
-		Frames(2);
 		Click("작은 부엌의 요리");
 		Click("Next Step");
 		Click("Next Step");
