@@ -18,7 +18,7 @@ public static class GameScene {
 
 		Root("GameManager").AddComponent<GameManager>();
 		Root("TimeManager").AddComponent<TimeManager>();
-		Root("PublisherManager").AddComponent<PublisherManager>();
+		BuildPublisherManager(Root("PublisherManager").AddComponent<PublisherManager>());
 		Root("BookMarket").AddComponent<BookMarket>();
 		BuildSubWindow(Root("SubWindow").AddComponent<SubWindow>());
 		Root("SubWindow2").AddComponent<SubWindow2>();
@@ -27,6 +27,12 @@ public static class GameScene {
 		line.line1btn = Child(line.gameObject, "Line1Button");
 		line.line1btn.AddComponent<Collider>();
 		Root("HelpScript").AddComponent<HelpScript>();
+	}
+
+	// The office sprite and the level-1 office pictures that SetInitial chooses from.
+	static void BuildPublisherManager(PublisherManager p) {
+		p.mainoffImg = Child(p.gameObject, "Office").AddComponent<OTSprite>();
+		p.office1lvImg = new Texture2D[] { new Texture2D(350, 350), new Texture2D(350, 350), new Texture2D(350, 350) };
 	}
 
 	static void BuildSubWindow(SubWindow s) {

@@ -67,6 +67,7 @@ public class BookMarket : MonoBehaviour {
 				a.Name = b.authorStr;
 				a.genreStr = b.genreStr;
 				authors.Add(a);
+				aut.Add(a);
 			}
 		}
 		booksByLevel = booksByLevel.OrderBy(b => b.bookLevel).ToList();

@@ -199,4 +199,14 @@ public class MakeBookTests {
 		Days(1);
 		Assert.Equal(2000, b.publisherStock);
 	}
+
+	[Fact]
+	public void MakeWindowAtStepOneDrawsWholeAndWindowsAfterItDrawToo() {
+		Load();
+		Win.openMakeWin = true;
+		Win.openAdsWin = true;
+		Frames(1);
+		Assert.True(Shows("Reprinting of own book"));
+		Assert.True(Shows("Advertisement"));
+	}
 }

@@ -18,4 +18,12 @@ public class StartTests {
 		// Not a genuine build: no window is drawn.
 		Assert.Empty(Engine.Texts);
 	}
+
+	[Fact]
+	public void OfficeSpriteShowsALevelOneOfficePicture() {
+		Load();
+		PublisherManager p = PublisherManager.Instance();
+		Assert.Contains(p.mainoffImg.image, p.office1lvImg);
+		Assert.Equal(new Vector2(350, 350), p.mainoffImg.size);
+	}
 }
