@@ -71,6 +71,7 @@ public class SoundManager : MonoBehaviour
 		if(instance == null)
 		{
             GameObject obj = new GameObject("SoundManager");
+            obj.AddComponent<AudioSource>();
             obj.AddComponent<SoundManager>();
 		}
 		

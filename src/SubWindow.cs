@@ -719,7 +719,7 @@ public class SubWindow : MonoBehaviour {
 				adsStep = 1;
 				// Running ads are limited by totalSalesCur. Each started ad adds one to
 				// totalAdsCur here, so the limit is reached once the two are equal.
-				if(pub.totalSalesCur >= PublisherManager.Instance().myPub.totalAdsCur) {
+				if(pub.totalSalesCur > PublisherManager.Instance().myPub.totalAdsCur) {
 					// Cash is checked against the cost before any cost-reduction card applies. The
 					// player may therefore be refused an ad the reduced price would have covered.
 					if(pub.cash >= adsCost[selectedAds]*(adsType + 1)) {
@@ -1848,6 +1848,8 @@ public class SubWindow : MonoBehaviour {
 						if(useEditStaff) {
 							useEditStaff = false;
 						}
+					} else {
+						makeStep -= 1;
 					}
 				}
 			}

@@ -83,6 +83,15 @@ public class SoundScoreTests {
 		sm.EffectTurnOnOff(false);
 		sm.Play(sm.faxEffect, false);
 		Assert.Empty(Playing(sm.faxEffect));
+
+		// Requested where the scene has none, on the main menu, it starts with its own music source.
+		Object.Destroy(sm.gameObject);
+		GameManager.Instance().ReturnToMain();
+		SoundManager made = SoundManager.Instance();
+		Engine.Frame();
+		bool started = made.audio != null && made.curEffectOn;
+		Object.Destroy(made.gameObject);
+		Assert.True(started);
 	}
 
 	[Fact]

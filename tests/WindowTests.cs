@@ -152,11 +152,7 @@ public class WindowTests {
 
 		Book cook = Catalog("작은 부엌의 요리");
 		Pub.cash = 100;
-		AdvertiseFirstBook();
-		Assert.Equal("You can't execute this ad because of short cash.", Win.popupMsg);
-		Assert.Equal(100, Pub.cash);
-		Click("OK");
-		Pub.totalAdsCur = 2;
+		// one ad runs for the one sales staff
 		AdvertiseFirstBook();
 		Assert.Equal("You can't ad because of short marketing staff.", Win.popupMsg);
 		Click("OK");
@@ -164,9 +160,13 @@ public class WindowTests {
 		AdvertiseFirstBook();
 		Assert.Equal("You can't ad more currently. Other ads should be end firstly.", Win.popupMsg);
 		Click("OK");
+		Pub.totalSalesCur = 2;
+		AdvertiseFirstBook();
+		Assert.Equal("You can't execute this ad because of short cash.", Win.popupMsg);
+		Assert.Equal(100, Pub.cash);
+		Click("OK");
 		Assert.False(cook.advertised);
 
-		Pub.totalAdsCur = 1;
 		Days(19);
 		Assert.True(poems.advertised);
 		Days(1);
