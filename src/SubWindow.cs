@@ -623,9 +623,7 @@ public class SubWindow : MonoBehaviour {
 		else if (adsStep == 2) {
 			GUI.Label(new Rect(popWinRect2.width/2 - 40, 50, 200, 50), gmstr[27]);
 			GUI.Label(new Rect(popWinRect2.width * 0.1f, popWinRect2.height * 0.15f, popWinRect2.width * 0.8f, 100f), gmstr[24]);
-			// Language is compared as an int here. Index 0 is Korean, matching the Language.Korean
-			// case in SetLang.
-			if((int)GameManager.Instance().lang == 0) {
+			if(GameManager.Instance().lang == Language.Korean) {
 				selectedAds = GUI.SelectionGrid (new Rect (popWinRect2.width * 0.05f, popWinRect2.height * 0.25f, popWinRect2.width * 0.9f, popWinRect2.height * 0.55f), 
 				                                 selectedAds, selAdsStr, 3);
 			} else if(GameManager.Instance().lang == Language.English) {
@@ -638,7 +636,7 @@ public class SubWindow : MonoBehaviour {
 		}
 
 		else if (adsStep == 3) {
-			if((int)GameManager.Instance().lang == 0) {
+			if(GameManager.Instance().lang == Language.Korean) {
 				GUI.Label (new Rect (popWinRect2.width * 0.3f, popWinRect2.height * 0.1f, 300, 50), "[광고 규모선택 및 최종확인]");
 				GUI.Label (new Rect (popWinRect2.width * 0.2f, popWinRect2.height * 0.15f, 400, 50), "선택도서 : " + pub.bookList [chosenOwnBook].Name);
 				GUI.Label (new Rect (popWinRect2.width * 0.3f, popWinRect2.height * 0.2f, 300, 50), "장르 : " + pub.bookList [chosenOwnBook].genreStr);
@@ -726,7 +724,7 @@ public class SubWindow : MonoBehaviour {
 						MakeAds(pub.bookList[chosenOwnBook], selectedAds, adsType, adsCost[selectedAds]);
 						PublisherManager.Instance().myPub.totalAdsCur += 1;
 					} else {
-						if((int)GameManager.Instance().lang == 0) {
+						if(GameManager.Instance().lang == Language.Korean) {
 							PopupMsgFunc ("자금이 부족하여 이 광고를 집행할 수 없습니다.");
 						} else if(GameManager.Instance().lang == Language.English) {
 							PopupMsgFunc ("You can't execute this ad because of short cash.");
@@ -735,7 +733,7 @@ public class SubWindow : MonoBehaviour {
 						}
 					}
 				} else {
-					if((int)GameManager.Instance().lang == 0) {
+					if(GameManager.Instance().lang == Language.Korean) {
 						// The wording changes at 4 sales staff. At that count the limit is
 						// reported as a maximum rather than a lack of staff.
 						if(pub.salesStaffNum == 4) {
@@ -806,7 +804,7 @@ public class SubWindow : MonoBehaviour {
 			// The bonus multiplies the whole percentage boost, not the base gain. For example, a
 			// boost of 80 becomes 120.
 			cadsBoost *= 1.5f;
-			if ((int)GameManager.Instance().lang == 0) {
+			if (GameManager.Instance().lang == Language.Korean) {
 				PopupMsgFunc ("일정 확률로 인해 광고의 효과가 50% 증가했습니다!");
 			} else if (GameManager.Instance().lang == Language.English) {
 				PopupMsgFunc ("Ad's effect increased by 50% from some probability!");
@@ -869,7 +867,7 @@ public class SubWindow : MonoBehaviour {
 		pub.cash -= cost;
 		pub.adsCostTotal += cost;
 
-		if((int)GameManager.Instance().lang == 0) {
+		if(GameManager.Instance().lang == Language.Korean) {
 			MsgWindow.SystemMsg (b.Name + " 의 광고를 시작합니다. 광고비용으로 " + GameManager.Instance().ReturnSimpleStr (cost) + "원을 지출했습니다.", msgType.events);
 		} else if(GameManager.Instance().lang == Language.English) {
 			MsgWindow.SystemMsg (b.Name + "'s ad started. For ad's cost, " + GameManager.Instance().ReturnSimpleStr (cost) + "won is paid out.", msgType.events);
@@ -949,7 +947,7 @@ public class SubWindow : MonoBehaviour {
 		bgenre.Text = b.genreStr;
 		bpagenum.Text = b.pageNum.ToString();
 		breqfame.Text = b.requiredFame.ToString();
-		if((int)GameManager.Instance().lang == 0) {
+		if(GameManager.Instance().lang == Language.Korean) {
 			bforeign.Text = b.foreignBook == true ? "예" : "아니오";
 		} else if(GameManager.Instance().lang == Language.English) {
 			bforeign.Text = b.foreignBook == true ? "Yes" : "No";
@@ -957,7 +955,7 @@ public class SubWindow : MonoBehaviour {
 			bforeign.Text = b.foreignBook == true ? "是" : "否";
 		}
 		bcontent.Text = b.contentIndex.ToString();
-		if((int)GameManager.Instance().lang == 0) {
+		if(GameManager.Instance().lang == Language.Korean) {
 			bsummary.Text = b.summary;
 		} else {
 			// Summaries exist only in Korean. Other languages get a blank field instead of
@@ -1097,7 +1095,7 @@ public class SubWindow : MonoBehaviour {
 			if (bm.availableBooks.Count < 8 + (pageNum - 1) * 8) {
 
 				for (int i = 0 + (pageNum - 1) * 8; i < bm.availableBooks.Count; i++) {
-					if((int)GameManager.Instance().lang == 0) {
+					if(GameManager.Instance().lang == Language.Korean) {
 						selOwnStr [i - ((pageNum-1)*8)] = bm.availableBooks [i].Name + "\n<color=#FF3333>레벨 : " + bm.availableBooks [i].bookLevel + "</color>\n<color=#2814FC>계약금 : " + 
 							GameManager.Instance().ReturnSimpleStr(bm.availableBooks [i].contractFee) + "</color>";
 					} else if(GameManager.Instance().lang == Language.English) {
@@ -1142,7 +1140,7 @@ public class SubWindow : MonoBehaviour {
 				}
 			} else {
 				for(int i = 0 + (pageNum-1)*8; i<8 + (pageNum-1)*8; i++) {
-					if((int)GameManager.Instance().lang == 0) {
+					if(GameManager.Instance().lang == Language.Korean) {
 						selOwnStr [i - ((pageNum-1)*8)] = bm.availableBooks [i].Name + "\n<color=#FF3333>레벨 : " + bm.availableBooks [i].bookLevel + "</color>\n<color=#2814FC>계약금 : " + 
 							GameManager.Instance().ReturnSimpleStr(bm.availableBooks [i].contractFee) + "</color>";
 					} else if(GameManager.Instance().lang == Language.English) {
@@ -1193,7 +1191,7 @@ public class SubWindow : MonoBehaviour {
 		}
 
 		if (makeStep == 3 && bookType == 3) { 
-			if((int)GameManager.Instance().lang == 0) {
+			if(GameManager.Instance().lang == Language.Korean) {
 				GUI.Label(new Rect(popWinRect2.width * 0.15f, popWinRect2.height * 0.05f, popWinRect2.width*0.7f, 100f), "이 도서의 판권을 계약하고 제작하시겠습니까?");
 				GUILayout.BeginArea(new Rect(popWinRect2.width * 0.05f, popWinRect2.height * 0.1f, popWinRect2.width * 0.25f, popWinRect2.height*0.8f));
 				GUILayout.BeginVertical ();
@@ -1458,7 +1456,7 @@ public class SubWindow : MonoBehaviour {
 
 		if (makeStep == 4 && bookType != 2) { //4. 번역비용 산정 및 디자인선택. -> 책만들기로 재생산시 여기부터. 
 			GUI.Label(new Rect(popWinRect2.width/2 - 20, 50, 200, 50), gmstr[17]);
-			if((int)GameManager.Instance().lang == 0) {
+			if(GameManager.Instance().lang == Language.Korean) {
 				GUI.Label (new Rect (popWinRect2.width * 0.15f, popWinRect2.height * 0.1f, popWinRect2.width * 0.8f, popWinRect2.height * 0.1f), "번역가의 수준과 원고의 내용 퀄리티가 비례합니다.\n\n소요기간 : " + transDay.ToString () + "일");
 				GUI.Label (new Rect (popWinRect2.width * 0.3f, popWinRect2.height * 0.75f, popWinRect2.width * 0.7f, 100f), "총 번역 비용 : " + (bm.availableBooks [chosenOwnBook].pageNum * transCosts [translation]).ToString () + "원");
 				translation = GUI.SelectionGrid (new Rect (popWinRect2.width * 0.25f, popWinRect2.height * 0.2f, popWinRect2.width * 0.5f, popWinRect2.height * 0.5f), translation, transStr, 1);
@@ -1480,7 +1478,7 @@ public class SubWindow : MonoBehaviour {
 		if (makeStep == 5) { //감수비용
 			GUI.Label(new Rect(popWinRect2.width/2 - 20, 50, 200, 50), gmstr[18]);
 			GUI.Label(new Rect(popWinRect2.width*0.2f, popWinRect2.height*0.1f, popWinRect2.width * 0.8f, 50), gmstr[32]);
-			if((int)GameManager.Instance().lang == 0) {
+			if(GameManager.Instance().lang == Language.Korean) {
 				supervising = GUI.SelectionGrid(new Rect(popWinRect2.width * 0.25f, popWinRect2.height * 0.2f, popWinRect2.width * 0.5f, popWinRect2.height * 0.5f), supervising, superStr, 1);
 			} else if(GameManager.Instance().lang == Language.English) {
 				supervising = GUI.SelectionGrid(new Rect(popWinRect2.width * 0.25f, popWinRect2.height * 0.2f, popWinRect2.width * 0.5f, popWinRect2.height * 0.5f), supervising, superStrEng, 1);
@@ -1496,7 +1494,7 @@ public class SubWindow : MonoBehaviour {
 		if(makeStep == 6) { //교정비용
 			GUI.Label(new Rect(popWinRect2.width/2 - 20, 50, 200, 50), gmstr[19]);
 			GUI.Label(new Rect(popWinRect2.width*0.2f, popWinRect2.height*0.1f, popWinRect2.width * 0.6f, 200), gmstr[33]);
-			if((int)GameManager.Instance().lang == 0) {
+			if(GameManager.Instance().lang == Language.Korean) {
 				GUI.Label (new Rect (popWinRect2.width * 0.4f, popWinRect2.height * 0.75f, popWinRect2.width * 0.5f, 200), "총 교정비용 : " + (bm.availableBooks [chosenOwnBook].pageNum * proofCosts [proofreading]).ToString () + "원");
 				proofreading = GUI.SelectionGrid (new Rect (popWinRect2.width * 0.25f, popWinRect2.height * 0.2f, popWinRect2.width * 0.5f, popWinRect2.height * 0.5f), proofreading, proofStr, 1);
 			} else if(GameManager.Instance().lang == Language.English) {
@@ -1520,7 +1518,7 @@ public class SubWindow : MonoBehaviour {
 			if(PublisherManager.Instance().myPub.hasEditorStaff) {
 				if(PublisherManager.Instance().myPub.totalEditorCur > 0) {
 					useEditStaff = true;
-					if((int)GameManager.Instance().lang == 0) {
+					if(GameManager.Instance().lang == Language.Korean) {
 						GUI.Label(new Rect(popWinRect2.width*0.2f, popWinRect2.height*0.15f, popWinRect2.width * 0.6f, 250), "편집 스태프를 써서 편집업무를 처리합니다.\n\n편집기간 : 1일");
 					} else if(GameManager.Instance().lang == Language.English) {
 						GUI.Label(new Rect(popWinRect2.width*0.2f, popWinRect2.height*0.15f, popWinRect2.width * 0.6f, 250), "Editorial staff handle the editing work.\n\nRequired day : 1 day");
@@ -1530,7 +1528,7 @@ public class SubWindow : MonoBehaviour {
 					editCost = 0;
 				} else {
 					useEditStaff = false;
-					if((int)GameManager.Instance().lang == 0) {
+					if(GameManager.Instance().lang == Language.Korean) {
 						GUI.Label(new Rect(popWinRect2.width*0.2f, popWinRect2.height*0.15f, popWinRect2.width * 0.6f, 250), 
 						          "편집 스태프의 업무한계를 넘었으므로 외주로 편집업무를 처리합니다.\n\n(페이지당 " + GameManager.Instance().curFameLevel * 1000 +
 						          "원)\n\n총 비용은 " + bm.availableBooks [chosenOwnBook].pageNum * GameManager.Instance().curFameLevel * 1000 + "원 입니다.\n\n편집기간 : 1일");
@@ -1546,7 +1544,7 @@ public class SubWindow : MonoBehaviour {
 					editCost = bm.availableBooks [chosenOwnBook].pageNum * GameManager.Instance().curFameLevel * 1000;
 				}
 			} else {
-				if((int)GameManager.Instance().lang == 0) {
+				if(GameManager.Instance().lang == Language.Korean) {
 					GUI.Label(new Rect(popWinRect2.width*0.2f, popWinRect2.height*0.15f, popWinRect2.width * 0.6f, 250), 
 					          "편집 스태프가 없으므로 외주로 편집업무를 처리합니다.\n\n(페이지당 " + GameManager.Instance().curFameLevel * 1000 +
 					          "원)\n\n총 비용은 " + bm.availableBooks [chosenOwnBook].pageNum * GameManager.Instance().curFameLevel * 1000 + "원 입니다.\n\n편집기간 : 1일");
@@ -1566,7 +1564,7 @@ public class SubWindow : MonoBehaviour {
 		if(makeStep == 8) {
 			GUI.Label(new Rect(popWinRect2.width/2 - 20, popWinRect2.height * 0.05f, popWinRect2.width * 0.2f, 50), gmstr[21]);
 			
-			if((int)GameManager.Instance().lang == 0) {
+			if(GameManager.Instance().lang == Language.Korean) {
 				GUI.Label (new Rect (popWinRect2.width * 0.1f, popWinRect2.height * 0.1f, popWinRect2.width * 0.8f, popWinRect2.height * 0.2f), "책의 디자인 퀄리티를 결정합니다.\n표지, 본문 각각의 디자인은 책의 전체적인 퀄리티에 영향을 미칩니다.\n디자인 스태프가 있으면 디자인 비용 2백만원이 할인됩니다.\n\n소요기간 : 1일");
 				GUI.Label(new Rect(popWinRect2.width*0.4f, popWinRect2.height*0.85f, popWinRect2.width * 0.5f, 50), pub.totalDesignCur > 0 ? "현재 할인가능" : "현재 할인불가능");
 				coverD = GUI.SelectionGrid(new Rect(popWinRect2.width * 0.15f, popWinRect2.height * 0.3f, popWinRect2.width * 0.3f, popWinRect2.height * 0.5f), coverD, coverStr, 1);
@@ -1600,7 +1598,7 @@ public class SubWindow : MonoBehaviour {
 		// step 9.
 		if (makeStep == 3 && bookType == 2 || makeStep == 9 && bookType == 3) { 
 			GUI.Label(new Rect(popWinRect2.width/2 - 20, 50, 200, 50), gmstr[22]);
-			if((int)GameManager.Instance().lang == 0) {
+			if(GameManager.Instance().lang == Language.Korean) {
 				GUI.Label(new Rect(popWinRect2.width*0.1f, popWinRect2.height*0.1f, popWinRect2.width * 0.8f, 100), "한번에 많은 부수를 인쇄할수록 권당단가가 싸집니다. 대신 소요기간은 길어집니다.");
 				printNum = GUI.SelectionGrid(new Rect(popWinRect2.width * 0.1f, popWinRect2.height * 0.15f, popWinRect2.width * 0.8f, popWinRect2.height * 0.45f), 
 				                             printNum, printStr, 3);
@@ -1728,7 +1726,7 @@ public class SubWindow : MonoBehaviour {
 		// These are the final confirmation steps: step 10 for a contract, 4 for a reprint, 8 for
 		// author type 0.
 		if (makeStep == 8 && bookType == 0 || makeStep == 10 && bookType == 3 || makeStep == 4 && bookType == 2) {
-			if((int)GameManager.Instance().lang == 0) {
+			if(GameManager.Instance().lang == Language.Korean) {
 				GUI.Label(new Rect(popWinRect2.width/2 - 30, 50, 200, 50), "[최종확인]");
 				GUI.Label(new Rect(popWinRect2.width * 0.25f, popWinRect2.height * 0.2f, popWinRect2.width*0.6f, 100f), "다음 설정으로 책을 제작하시겠습니까?");
 				if(bookType == 2) {
@@ -1920,7 +1918,7 @@ public class SubWindow : MonoBehaviour {
 			MsgWindow.SystemMsg(gmstr[26], msgType.events);
 		}
 
-		if((int)GameManager.Instance().lang == 0) {
+		if(GameManager.Instance().lang == Language.Korean) {
 			MsgWindow.SystemMsg(b.Name + "의 인쇄비용으로 " + GameManager.Instance().ReturnSimpleStr(totalcost) + "원을 지출했으며, 작업은 " + totalday + "일 후 완료됩니다.", msgType.news); 
 		} else if(GameManager.Instance().lang == Language.English) {
 			MsgWindow.SystemMsg("As for " + b.Name + "'s printing cost, " + GameManager.Instance().ReturnSimpleStr(totalcost) + " won is paid out, work will be completed after " + totalday + " days.", msgType.news); 
@@ -2054,7 +2052,7 @@ public class SubWindow : MonoBehaviour {
 			MsgWindow.SystemMsg(gmstr[26], msgType.events);
 		}
 
-		if((int)GameManager.Instance().lang == 0) {
+		if(GameManager.Instance().lang == Language.Korean) {
 			MsgWindow.SystemMsg(b.Name + "의 제작비용으로 " + GameManager.Instance().ReturnSimpleStr(totalcost) + "원을 지출했으며, 책은 " + totalday + "일 후 완성됩니다.", msgType.news); 
 		} else if(GameManager.Instance().lang == Language.English) {
 			MsgWindow.SystemMsg("As for " + b.Name + "'s producing cost, " + GameManager.Instance().ReturnSimpleStr(totalcost) + " won is paid out, work will be completed after " + totalday + " days.", msgType.news); 
@@ -2134,7 +2132,7 @@ public class SubWindow : MonoBehaviour {
 	/// toggle that uses an admin staff slot.
 	/// </summary>
 	void OrderWin (int windowID) {
-		if((int)GameManager.Instance().lang == 0) {
+		if(GameManager.Instance().lang == Language.Korean) {
 			GUI.Label(new Rect(10, 30, popWinRect1.width - 20, 50), "\t\t           책이름\t\t   \t     | 재고  |주문량|지연일|배송처리|자동처리");
 		} else if(GameManager.Instance().lang == Language.English) {
 			GUI.Label(new Rect(10, 30, popWinRect1.width - 20, 50), "\t\t           Book Name\t   \t     |  Stock  | Order |Delay|Delivery| Auto ");
