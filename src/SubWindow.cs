@@ -200,8 +200,8 @@ public class SubWindow : MonoBehaviour {
 	int pcost;
 	int totalDay;
 	int totalCost;
-	int temp1;
-	int temp2;
+	int lastSlot;
+	int lastReprintSlot;
 
 	SubWindow2 sub2;
 	BookMarket bm;
@@ -264,8 +264,6 @@ public class SubWindow : MonoBehaviour {
 		SetLang();
 		ezbmWin.SetActive(false);
 	}
-
-	private static Dictionary<string, int> ax;
 
 	/// <summary>
 	/// gmstr holds 43 slots and each language table has 43 entries. Index meaning is shared across
@@ -574,17 +572,17 @@ public class SubWindow : MonoBehaviour {
 				}
 			} else {
 				// The grid shows 8 books per page. With 11 books on page 2, indices 8 to 10 fill
-				// slots 0 to 2 and slots 3 to 7 are blanked from temp1 + 1.
+				// slots 0 to 2 and slots 3 to 7 are blanked from lastSlot + 1.
 				if (pub.bookList.Count < 8 + (pageNum2-1)*8) {
 					for (int i = 0 + (pageNum2-1)*8; i < pub.bookList.Count; i++)
 					{
 						selOwnStr [i - ((pageNum2-1)*8)] = pub.bookList[i].Name + "\n" + gmstr[10] + " : " + pub.bookList[i].genreStr +
 							"\n" + gmstr[11] + " : " + pub.bookList[i].publisherStock + (pub.bookList[i].advertised ? "\n<color=#B7FF00>" + gmstr[13] + "</color>" : string.Empty);
 						if(i == pub.bookList.Count - 1) {
-							temp1 = i - ((pageNum2-1)*8);
+							lastSlot = i - ((pageNum2-1)*8);
 						}
 					}
-					for(int i = temp1 + 1; i<8; i++)
+					for(int i = lastSlot + 1; i<8; i++)
 						selOwnStr[i] = string.Empty;
 				} else {
 					for (int i = 0 + (pageNum2-1)*8; i < 8 + (pageNum2-1)*8; i++)
@@ -774,7 +772,7 @@ public class SubWindow : MonoBehaviour {
 		// book until then.
 		b.adsNums += 1;
 		float cadsBoost;
-		bool generho = CheckGenre(b, selAds);
+		bool genreMatch = CheckGenre(b, selAds);
 		// Mania is scaled down by 10. For example, mania 1500 gives mff 150. maniaStroke is taken
 		// from that value before the cap, so 150 / 2 = 75, which is then capped to 60, while mff
 		// itself is capped to 100.
@@ -792,12 +790,12 @@ public class SubWindow : MonoBehaviour {
 		// chance is (adsBonusBoostProb + maniaStroke) percent.
 		int randN = UnityEngine.Random.Range(0, 100);
 
-		if(generho) {
+		if(genreMatch) {
 			// A matching genre adds a flat 30 percentage points. totalIndex / 10 is integer
 			// division, so a totalIndex of 457 adds 45.
-			cadsBoost = mff + 30f + (float)(b.totalIndex/10);
+			cadsBoost = mff + 30f + b.totalIndex/10;
 		} else {
-			cadsBoost = mff + (float)(b.totalIndex/10);
+			cadsBoost = mff + b.totalIndex/10;
 		}
 
 		if(randN < GameManager.Instance().adsBonusBoostProb + maniaStroke) {
@@ -1131,11 +1129,11 @@ public class SubWindow : MonoBehaviour {
 						}
 					}
 					if(i == bm.availableBooks.Count - 1) {
-						temp1 = i - ((pageNum-1)*8);
+						lastSlot = i - ((pageNum-1)*8);
 					}
 				}
 
-				for(int i = temp1 + 1; i<8; i++) {
+				for(int i = lastSlot + 1; i<8; i++) {
 					selOwnStr[i] = string.Empty;
 				}
 			} else {
@@ -1424,10 +1422,10 @@ public class SubWindow : MonoBehaviour {
 				for(int i = 0 + (pageNum3 - 1)*8; i<pub.bookList.Count; i++) {
 					selOwnStr [i - ((pageNum3-1)*8)] = pub.bookList[i].Name + "\n" + gmstr[11] + " : " + pub.bookList[i].publisherStock;
 					if(i == pub.bookList.Count - 1) {
-						temp2 = i - ((pageNum3-1)*8);
+						lastReprintSlot = i - ((pageNum3-1)*8);
 					}
 				}
-				for(int i = temp2 + 1; i<8; i++)
+				for(int i = lastReprintSlot + 1; i<8; i++)
 					selOwnStr[i] = string.Empty;
 			} else {
 				for(int i = 0 + (pageNum3-1)*8; i<8 + (pageNum3-1)*8; i++) {
