@@ -345,7 +345,7 @@ public class PublisherManager : MonoBehaviour {
 			}else if(GameManager.Instance().lang == Language.English){
 				MsgWindow.SystemMsg("As a payment for total " + totalDailyOrder.ToString() + "copies order," + GameManager.Instance().ReturnSimpleStr(totalDailyRecMoney ) + "won was received.", msgType.accounting);
 			}else {
-				MsgWindow.SystemMsg(string.Empty + totalDailyOrder.ToString() + "份订单已经完成，收到货款" + GameManager.Instance().ReturnSimpleStr(totalDailyRecMoney) + "元。", msgType.accounting);
+				MsgWindow.SystemMsg(totalDailyOrder.ToString() + "份订单已经完成，收到货款" + GameManager.Instance().ReturnSimpleStr(totalDailyRecMoney) + "元。", msgType.accounting);
 			}
 			
 			GetFame(totalDailyOrder);
@@ -473,8 +473,8 @@ public class PublisherManager : MonoBehaviour {
 					b.salesVolForRoyalty += b.dealedAmount;
 
 					// Revenue is amount × price × supplyRatio%, e.g. 100 × 10000 × 60% = 600000.
-					// The long casts keep the product from overflowing int.
-					long oriSalesMoney = (long)((long)b.dealedAmount * (long)b.price * ((double)b.supplyRatio * 0.01d));
+					// The long cast keeps the product from overflowing int.
+					long oriSalesMoney = (long)((long)b.dealedAmount * b.price * (b.supplyRatio * 0.01d));
   
 					b.profitPub += oriSalesMoney;
 					b.DailySales[TimeManager.Instance().gameDayRecord] = b.dealedAmount;

@@ -227,7 +227,7 @@ public class SoundManager : MonoBehaviour
     {
         if (curEffectOn == true)
         {
-            SoundSource SD = new SoundSource(a, loop);
+            new SoundSource(a, loop);
         }
     }
 
