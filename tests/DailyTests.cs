@@ -158,4 +158,27 @@ public class DailyTests {
 		Assert.True(Said("By effect of strategic card, cost was reduced."));
 		Assert.False(Said("전략 카드"));
 	}
+
+	[Fact]
+	public void IncomeIncreaseAddsItsPercentOfTheSale() {
+		Load(genuine: false);
+		Own("서울 산책", 500, 100, true);
+		Pub.totalAdminCur = 1;
+		Pub.incomeMultiply = 20;
+		long cash = Pub.cash;
+		Days(1);
+		// 100 x 13,000 x 60% plus 20%, less 2 x 30,000 delivery
+		Assert.Equal(cash + 936000 - 60000, Pub.cash);
+		Assert.True(Said("By effect of strategic card, income was increased."));
+	}
+
+	[Fact]
+	public void PartialDeliveryLeavesTheRestOnOrderWhenItEqualsTheShippedPart() {
+		Load(genuine: false);
+		Book b = Own("서울 산책", 30, 60, true);
+		Days(1);
+		Assert.Equal(0, b.publisherStock);
+		Assert.Equal(30, b.pubRecOrder);
+		Assert.True(b.delayed);
+	}
 }

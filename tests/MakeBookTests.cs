@@ -209,4 +209,38 @@ public class MakeBookTests {
 		Assert.True(Shows("Reprinting of own book"));
 		Assert.True(Shows("Advertisement"));
 	}
+
+	[Fact]
+	public void ContractListNextStopsAtTheLastFullPage() {
+		Load();
+		BookMarket bm = BookMarket.Instance();
+		for (int i = 1; i <= 6; i++) {
+			bm.booksByLevel.Add(new Book { Name = "Extra book " + i, bookLevel = 3 });
+		}
+		Pub.Fame = 200;
+		Win.openMakeWin = true;
+		Click("Purchase new book");
+		Click("Next Book");
+		Click("Next Book");
+		Assert.True(Shows("Extra book 6"));
+	}
+
+	[Fact]
+	public void DesignStaffDiscountIsTakenOffOnce() {
+		Load();
+		Pub.totalDesignCur = 1;
+		Win.openMakeWin = true;
+		Click("Purchase new book");
+		Click("서울 산책");
+		// a domestic book: steps 3, 5, 6, 7, 8
+		for (int step = 0; step < 4; step++) {
+			Click("Next Step");
+		}
+		Click("Bookcover Quality A grade");
+		Click("Body Quality A grade");
+		Click("Next Step");
+		Click("Next Step");
+		// advance 800,000 + 500 copies at (3,000 - 60) x 1.2 + editing 280,000 + design 5,000,000 - 2,000,000
+		Assert.Equal(5844000, Shown("Total cost :"));
+	}
 }

@@ -215,4 +215,19 @@ public class WindowTests {
 			Days(1);
 		}
 	}
+
+	[Fact]
+	public void AutoToggleTakesAnAdminSlotAndGivesTheLastOneBack() {
+		Load();
+		Book b = Own("서울 산책", 100, 50);
+		Pub.totalAdminCur = 1;
+		Win.openOrderWin = true;
+		Click("Auto");
+		Assert.True(b.autoDealOrder);
+		Assert.Equal(0, Pub.totalAdminCur);
+		Assert.DoesNotContain("Deliver", Engine.Texts);
+		Click("Auto");
+		Assert.False(b.autoDealOrder);
+		Assert.Equal(1, Pub.totalAdminCur);
+	}
 }
